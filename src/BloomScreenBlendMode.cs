@@ -1,0 +1,4 @@
+public enum BloomScreenBlendMode {
+	Screen = 0,
+	Add = 1,
+}

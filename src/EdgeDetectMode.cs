@@ -1,0 +1,4 @@
+public enum EdgeDetectMode {
+	Thin = 0,
+	Thick = 1,
+}

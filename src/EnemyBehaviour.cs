@@ -1,0 +1,196 @@
+using UnityEngine;
+
+[System.Serializable]
+public class EnemyBehaviour : MonoBehaviour {
+	public int xp;
+	public string arata;
+	public UnityScript.Lang.Array enemy = new UnityScript.Lang.Array();
+	public GameObject enemycar;
+	public int aleat;
+	public GameObject roataFata;
+	public GameObject roataSpate;
+	public GameObject roataFata22;
+	public GameObject roataSpate22;
+	[System.NonSerialized]
+	public static float sped = 0.0f;
+	public int coef;
+	public int points;
+	public string carac;
+	public float timp;
+	public bool invarte = true;
+	public bool stabileste = true;
+	[System.NonSerialized]
+	public static int gear = 1;
+	public bool nospin = false;
+	public bool gearcheck = true;
+	
+	public void Update () {
+		// While in gear 1 or 2 the car stays raised. Reaching gear 3 lowers it for good, because
+		// gearcheck is then switched off.
+		if (this.gearcheck){
+			if ((((int)gear ) == 2)){
+				this.invarte = true;
+			}
+			else{
+				if ((((int)gear ) > 2)){
+					this.invarte = false;
+					this.gearcheck = false;
+				}
+			}
+		}
+		if (this.invarte){
+			if ((!this.nospin)){
+				this.enemycar.transform.Rotate((Vector3.right * 0.5f));
+			}
+			float y = Mathf.Lerp(this.enemycar.transform.position.y, 0.63f, (3.5f * Time.deltaTime));
+			Vector3 vector = this.enemycar.transform.position;
+			vector.y = y;
+			this.enemycar.transform.position = vector;
+		}
+		else{
+			float a = Mathf.Lerp(this.enemycar.transform.position.y, 0.0f, (2.0f * Time.deltaTime));
+			Vector3 vector2 = this.enemycar.transform.position;
+			vector2.y = a;
+			this.enemycar.transform.position = vector2;
+			if ((Mathf.Abs(this.enemycar.transform.localEulerAngles.x - 270) > 2)){
+				this.enemycar.transform.Rotate((Vector3.left * 2.0f));
+			}
+		}
+		// A tilt between 300 and 310 degrees stops the raised spin from rotating the car any
+		// further.
+		if ((this.enemycar.transform.localEulerAngles.x > 300)){
+			if ((this.enemycar.transform.localEulerAngles.x < 310)){
+				this.stabileste = true;
+				this.nospin = true;
+			}
+		}
+		this.timp += Time.deltaTime;
+		// Speed is capped at gear*8. Below the cap it grows each frame by (0.3/gear)*0.3, because
+		// gear/10 is integer division and gives 0 until gear 10. For example, gear 2 adds 0.045
+		// per frame.
+		if ((EnemyBehaviour.sped > (gear * 8))){
+			EnemyBehaviour.sped = ((int)(gear * 8) );
+		}
+		else{
+			if ((EnemyBehaviour.sped < (gear * 8))){
+				EnemyBehaviour.sped += ((0.3f / gear) * (0.3f + (gear / 10)));
+			}
+		}
+		float num = EnemyBehaviour.sped;
+		num *= (Time.deltaTime * Time.timeScale);
+		float num2 = (this.enemycar.gameObject.transform.position.z + num);
+		Vector3 vector3 = this.enemycar.gameObject.transform.position;
+		vector3.z = num2;
+		this.enemycar.gameObject.transform.position = vector3;
+		// Shifts up when -135 + (speed+0.1)/(gear+0.1)*30 reaches coef. For example, in gear 1 at
+		// speed 8 this gives about 85.9. The gear never goes above 6.
+		if (((-135 + (((EnemyBehaviour.sped + 0.1f) / (gear + 0.1f)) * 30)) >= this.coef)){
+			if ((gear < 6)){
+				EnemyBehaviour.gear++;
+			}
+		}
+		// In gear 2 the front wheel turns at 20 per unit of movement instead of 160.
+		if ((gear == 2)){
+			this.roataFata.gameObject.transform.Rotate(0, (-num * 20), 0);
+		}
+		else{
+			this.roataFata.gameObject.transform.Rotate(0, (-num * 160), 0);
+		}
+		this.roataSpate.gameObject.transform.Rotate(0, (-num * 160), 0);
+	}
+	
+	public void Main () {
+		this.xp = ((int)PlayerPrefs.GetInt("xp") );
+		this.arata = ((string)GameObject.Find("Activity").GetComponent<activity>().arata );
+		this.enemy[0] = ((object)GameObject.Find("TisubhiE") );
+		this.enemy[1] = ((object)GameObject.Find("BokaweE") );
+		this.enemy[2] = ((object)GameObject.Find("CahovellE") );
+		this.enemy[3] = ((object)GameObject.Find("SpedasE") );
+		this.enemy[4] = ((object)GameObject.Find("LapelliniE") );
+		this.enemy[5] = ((object)GameObject.Find("FerrastiE") );
+		this.carac = ((string)PlayerPrefs.GetString("car") );
+		// Sets a handicap subtracted from coef, from 2 to 12. Any other car leaves it at 0.
+		if ((this.carac == "Ferrasti")){
+			this.points = ((int)2 );
+		}
+		else{
+			if ((this.carac == "Lapellini")){
+				this.points = ((int)4 );
+			}
+			else{
+				if ((this.carac == "Spedas")){
+					this.points = ((int)6 );
+				}
+				else{
+					if ((this.carac == "Cahovell")){
+						this.points = ((int)8 );
+					}
+					else{
+						if ((this.carac == "Bokawe")){
+							this.points = ((int)10 );
+						}
+						else{
+							if ((this.carac == "Tisubhi")){
+								this.points = ((int)12 );
+							}
+						}
+					}
+				}
+			}
+		}
+		if ((this.arata == "ks")){
+			// The integer Random.Range excludes its maximum, so "ks" gives 57 to 66 before the
+			// handicap. If arata matches none of these modes, coef stays 0.
+			this.coef = ((int)(UnityEngine.Random.Range(57, 67) - this.points) );
+		}
+		else{
+			if ((this.arata == "dk")){
+				this.coef = ((int)(UnityEngine.Random.Range(67, 72) - this.points) );
+			}
+			else{
+				if ((this.arata == "dm")){
+					this.coef = ((int)(UnityEngine.Random.Range(72, 86) - this.points) );
+				}
+			}
+		}
+		// More xp unlocks more rivals. Up to 10 xp allows indices 0 to 2, up to 50 allows 0 to 3,
+		// up to 100 allows 0 to 4, and anything above that allows 0 to 5.
+		if ((this.xp <= 10)){
+			this.aleat = ((int)UnityEngine.Random.Range(0, 3) );
+		}
+		else{
+			if (((this.xp > 10) && (this.xp <= 50))){
+				this.aleat = ((int)UnityEngine.Random.Range(0, 4) );
+			}
+			else{
+				if (((this.xp > 50) && (this.xp <= 100))){
+					this.aleat = ((int)UnityEngine.Random.Range(0, 5) );
+				}
+				else{
+					if (((this.xp > 100) && (this.xp <= 150))){
+						this.aleat = ((int)UnityEngine.Random.Range(0, 6) );
+					}
+					else{
+						if (((this.xp > 150) && (this.xp <= 200))){
+							this.aleat = ((int)UnityEngine.Random.Range(0, 6) );
+						}
+						else{
+							if ((this.xp > 200)){
+								this.aleat = ((int)UnityEngine.Random.Range(0, 6) );
+							}
+						}
+					}
+				}
+			}
+		}
+		this.enemycar = ((GameObject)this.enemy[this.aleat] );
+		this.enemycar.tag = "bruno";
+		int num = ((int)0 );
+		Vector3 vector = this.enemycar.gameObject.transform.position;
+		vector.y = num;
+		this.enemycar.gameObject.transform.position = vector;
+		// The wheels are found by name as "wheelf"/"wheelb" followed by the chosen car's name.
+		this.roataFata = ((GameObject)GameObject.Find((("wheelf" + this.enemycar.name) as string)) );
+		this.roataSpate = ((GameObject)GameObject.Find((("wheelb" + this.enemycar.name) as string)) );
+	}
+}

@@ -1,0 +1,5 @@
+public enum HDRBloomMode {
+	Auto,
+	On,
+	Off,
+}

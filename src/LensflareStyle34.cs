@@ -1,0 +1,5 @@
+public enum LensflareStyle34 {
+	Ghosting,
+	Anamorphic,
+	Combined,
+}

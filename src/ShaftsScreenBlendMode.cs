@@ -1,0 +1,4 @@
+public enum ShaftsScreenBlendMode {
+	Screen = 0,
+	Add = 1,
+}

@@ -1,0 +1,5 @@
+public enum SunShaftsResolution {
+	Low,
+	Normal,
+	High,
+}

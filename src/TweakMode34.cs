@@ -1,0 +1,4 @@
+public enum TweakMode34 {
+	Basic,
+	Complex,
+}
