@@ -1,0 +1,1 @@
+http://ads.example/banners/MonsterTrial.jpg|market://details?id=com.example.monstertrial|1
