@@ -54,7 +54,7 @@ public class CameraBehaviour : MonoBehaviour {
 		if (this.display){
 			this.time += Time.deltaTime;
 		}
-		// Each popup stays up for 2 seconds of accumulated time. Only the "not enough cash" path
+		// Each popup stays up for 2 seconds of accumulated time. Each press that shows a popup
 		// resets its timer.
 		if ((this.time >= 2.0f)){
 			this.display = false;
@@ -116,6 +116,7 @@ public class CameraBehaviour : MonoBehaviour {
 					PlayerPrefs.SetInt("xp", ((int)this.xp ));
 					PlayerPrefs.Save();
 					this.display2 = true;
+					this.time2 = 0.0f;
 				}
 				else{
 					if ((((int)this.cash ) < 100000)){
@@ -146,6 +147,7 @@ public class CameraBehaviour : MonoBehaviour {
 						PlayerPrefs.SetInt("xp", ((int)this.xp ));
 						PlayerPrefs.Save();
 						this.display2 = true;
+						this.time2 = 0.0f;
 					}
 					else{
 						if ((((int)this.cash ) < 80000)){
@@ -174,6 +176,7 @@ public class CameraBehaviour : MonoBehaviour {
 							PlayerPrefs.SetInt("xp", ((int)this.xp ));
 							PlayerPrefs.Save();
 							this.display2 = true;
+							this.time2 = 0.0f;
 						}
 						else{
 							if ((((int)this.cash ) < 15000)){
@@ -202,6 +205,7 @@ public class CameraBehaviour : MonoBehaviour {
 								PlayerPrefs.SetInt("xp", ((int)this.xp ));
 								PlayerPrefs.Save();
 								this.display2 = true;
+								this.time2 = 0.0f;
 							}
 							else{
 								if ((((int)this.cash ) < 18000)){
@@ -230,6 +234,7 @@ public class CameraBehaviour : MonoBehaviour {
 									PlayerPrefs.SetInt("xp", ((int)this.xp ));
 									PlayerPrefs.Save();
 									this.display2 = true;
+									this.time2 = 0.0f;
 								}
 								else{
 									if ((((int)this.cash ) < 50000)){
@@ -259,6 +264,7 @@ public class CameraBehaviour : MonoBehaviour {
 										PlayerPrefs.SetInt("xp", ((int)this.xp ));
 										PlayerPrefs.Save();
 										this.display2 = true;
+										this.time2 = 0.0f;
 									}
 									else{
 										if ((((int)this.cash ) < 10000)){

@@ -110,27 +110,27 @@ public class EnemyBehaviour : MonoBehaviour {
 		this.enemy[5] = ((object)GameObject.Find("FerrastiE") );
 		this.carac = ((string)PlayerPrefs.GetString("car") );
 		// Sets a handicap subtracted from coef, from 2 to 12. Any other car leaves it at 0.
-		if ((this.carac == "Ferrasti")){
+		if ((this.carac == "Dungasti")){
 			this.points = ((int)2 );
 		}
 		else{
-			if ((this.carac == "Lapellini")){
+			if ((this.carac == "Yawachi")){
 				this.points = ((int)4 );
 			}
 			else{
-				if ((this.carac == "Spedas")){
+				if ((this.carac == "Pankrol")){
 					this.points = ((int)6 );
 				}
 				else{
-					if ((this.carac == "Cahovell")){
+					if ((this.carac == "Howden")){
 						this.points = ((int)8 );
 					}
 					else{
-						if ((this.carac == "Bokawe")){
+						if ((this.carac == "Seykuzi")){
 							this.points = ((int)10 );
 						}
 						else{
-							if ((this.carac == "Tisubhi")){
+							if ((this.carac == "Kowste")){
 								this.points = ((int)12 );
 							}
 						}
