@@ -48,6 +48,7 @@ namespace UnityEngine
 			pending = -1;
 			objects.RemoveAll(o => !o.persistent);
 			coroutines.RemoveAll(c => !objects.Contains(c.owner.gameObject));
+			started.RemoveWhere(c => !objects.Contains(c.gameObject));
 			touching.Clear();
 			level = index;
 			int first = objects.Count;
@@ -79,7 +80,7 @@ namespace UnityEngine
 
 		public static void Run(float seconds)
 		{
-			for (int i = 0; i < Mathf.RoundToInt(seconds * 50) && !quit; i++) Frame();
+			for (int i = 0; i < Math.Round(seconds * 50) && !quit; i++) Frame();
 		}
 
 		/// <summary>Presses the button showing this name in the next frame; false when none was drawn.</summary>

@@ -10,11 +10,10 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
-		/// <summary>Removes an object from the scene, or a component from its object; null is ignored.</summary>
+		/// <summary>Removes an object from the scene; null is ignored.</summary>
 		public static void Destroy(Object obj)
 		{
 			if (obj is GameObject o) Engine.objects.Remove(o);
-			else if (obj is Component c) c.gameObject.components.Remove(c);
 		}
 
 		/// <summary>Keeps the object (a component means its object) across level loads.</summary>
