@@ -17,6 +17,7 @@ namespace UnityEngine
 		static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 		static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
+		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 		internal static int level = -1, pending = -1;
 		internal static string click, key;
 		/// <summary>What the last frame's OnGUI pass drew, in order.</summary>
@@ -127,8 +128,9 @@ namespace UnityEngine
 		static object Send(MonoBehaviour c, string message, params object[] args)
 		{
 			if (!c.gameObject.active || !objects.Contains(c.gameObject)) return null;
-			var method = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				.FirstOrDefault(m => m.Name == message && m.GetParameters().Length == args.Length);
+			if (!messages.TryGetValue((c.GetType(), message), out var method))
+				messages[(c.GetType(), message)] = method = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.FirstOrDefault(m => m.Name == message && m.GetParameters().Length == args.Length);
 			try { return method?.Invoke(c, args); }
 			catch (TargetInvocationException e) { Report(c, message, e.InnerException); return null; }
 		}
