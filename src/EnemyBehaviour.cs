@@ -65,15 +65,14 @@ public class EnemyBehaviour : MonoBehaviour {
 			}
 		}
 		this.timp += Time.deltaTime;
-		// Speed is capped at gear*8. Below the cap it grows each frame by (0.3/gear)*0.3, because
-		// gear/10 is integer division and gives 0 until gear 10. For example, gear 2 adds 0.045
-		// per frame.
+		// Speed is capped at gear*8. Below the cap it grows each frame by (0.3/gear)*(0.3+gear/10).
+		// For example, gear 2 adds 0.075 per frame.
 		if ((EnemyBehaviour.sped > (gear * 8))){
 			EnemyBehaviour.sped = ((int)(gear * 8) );
 		}
 		else{
 			if ((EnemyBehaviour.sped < (gear * 8))){
-				EnemyBehaviour.sped += ((0.3f / gear) * (0.3f + (gear / 10)));
+				EnemyBehaviour.sped += ((0.3f / gear) * (0.3f + (gear / 10f)));
 			}
 		}
 		float num = EnemyBehaviour.sped;

@@ -417,9 +417,12 @@ public class activity : MonoBehaviour
 		{
 			GUI.depth = -3;
 			GUI.Box(new Rect((float)Screen.width * 0.275f, (float)Screen.height * 0.45f, (float)Screen.width * 0.45f, (float)Screen.height * 0.25f), this.load);
-			// The timer advances in OnGUI, which runs once per GUI event, so it can reach 9.5
-			// faster than 9.5 real seconds.
-			this.gonext += Time.deltaTime;
+			// OnGUI runs once per GUI event, so the timer advances on the repaint alone, once a
+			// frame.
+			if (Event.current.type == EventType.Repaint)
+			{
+				this.gonext += Time.deltaTime;
+			}
 		}
 		if (this.nocardis)
 		{

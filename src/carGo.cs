@@ -134,7 +134,7 @@ public class carGo : MonoBehaviour
 		}
 		else if (sped < gear * 8)
 		{
-			sped += 0.3f / gear * (0.3f + gear / 10);
+			sped += 0.3f / gear * (0.3f + gear / 10f);
 		}
 		currentSpeed = sped;
 		currentSpeed *= Time.deltaTime * Time.timeScale;
@@ -177,11 +177,11 @@ public class carGo : MonoBehaviour
 		pivotPoint = new Vector2(Screen.width * 0.507f + 3, Screen.height * 0.66f + Screen.height * 0.135f);
 		GUIUtility.RotateAroundPivot(rotAngle, pivotPoint);
 		GUI.DrawTexture(new Rect(Screen.width * 0.507f, Screen.height * 0.66f, Screen.height * 0.018f, Screen.height * 0.18f), icon);
-		if (-135 + (sped + 0.1f) / (gear + 0.1f) * 30 >= 120)
+		if (-135 + (sped + 0.1f) / (gear + 0.1f) * 35 >= 120)
 		{
 			rotAngle = 120;
 		}
-		else if (-135 + (sped + 0.1f) / (gear + 0.1f) * 30 < 120)
+		else if (-135 + (sped + 0.1f) / (gear + 0.1f) * 35 < 120)
 		{
 			rotAngle = -135 + (sped + 0.1f) / (gear + 0.1f) * 35;
 		}

@@ -38,7 +38,8 @@ public class icon : MonoBehaviour
 	{		
 		GUI.depth = -51;
 		if (Application.loadedLevelName == "preloader") {
-			timp1 += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				timp1 += Time.deltaTime;
 			if (timp1 > 8) {
 				timp = 0;
 				if (!accesat) {
@@ -50,37 +51,37 @@ public class icon : MonoBehaviour
 			// prbar
 			GUI.Box (new Rect (Screen.width * 0.15f, Screen.height * 0.77f, Screen.width * 0.7f, Screen.height * 0.20f), prBackground);
 
-			if (GUI.Button (new Rect (Screen.width * 0.5f - Screen.height * 0.125f, Screen.height * 0.45f, Screen.height * 0.37f, Screen.height * 0.37f), m [0])) {
+			if (GUI.Button (new Rect (Screen.width * 0.5f - Screen.height * 0.125f, Screen.height * 0.45f, Screen.height * 0.37f, Screen.height * 0.37f), m [0]) && !string.IsNullOrEmpty (bigImageLink [0])) {
 				numejoc = bigImageLink [0].Substring (bigImageLink [0].LastIndexOf ("/") + 1, bigImageLink [0].LastIndexOf (".jpg") - bigImageLink [0].LastIndexOf ("/") - 1);
 				GoogleAnalytics.instance.LogScreen ("Preloader: " + numejoc);
 				Application.OpenURL (string.Empty + marketLink [0]);    
 			}
-			if (GUI.Button (new Rect (Screen.width * 0.5f - Screen.height * 0.125f, Screen.height * 0.14f, Screen.height * 0.37f, Screen.height * 0.37f), m [1])) {
+			if (GUI.Button (new Rect (Screen.width * 0.5f - Screen.height * 0.125f, Screen.height * 0.14f, Screen.height * 0.37f, Screen.height * 0.37f), m [1]) && !string.IsNullOrEmpty (bigImageLink [1])) {
 				numejoc = bigImageLink [1].Substring (bigImageLink [1].LastIndexOf ("/") + 1, bigImageLink [1].LastIndexOf (".jpg") - bigImageLink [1].LastIndexOf ("/") - 1);
 				GoogleAnalytics.instance.LogScreen ("Preloader: " + numejoc);
 				Application.OpenURL (string.Empty + marketLink [1]);             
 			}
 			// 3
-			if (GUI.Button (new Rect (Screen.width * 0.19f, Screen.height * 0.14f, Screen.height * 0.37f, Screen.height * 0.37f), m [2])) {
+			if (GUI.Button (new Rect (Screen.width * 0.19f, Screen.height * 0.14f, Screen.height * 0.37f, Screen.height * 0.37f), m [2]) && !string.IsNullOrEmpty (bigImageLink [2])) {
 				numejoc = bigImageLink [2].Substring (bigImageLink [2].LastIndexOf ("/") + 1, bigImageLink [2].LastIndexOf (".jpg") - bigImageLink [2].LastIndexOf ("/") - 1);
 				GoogleAnalytics.instance.LogScreen ("Preloader: " + numejoc);
 				Application.OpenURL (string.Empty + marketLink [2]); 
 			}
 
 			// 4
-			if (GUI.Button (new Rect (Screen.width * 0.19f, Screen.height * 0.45f, Screen.height * 0.37f, Screen.height * 0.37f), m [3])) {
+			if (GUI.Button (new Rect (Screen.width * 0.19f, Screen.height * 0.45f, Screen.height * 0.37f, Screen.height * 0.37f), m [3]) && !string.IsNullOrEmpty (bigImageLink [3])) {
 				numejoc = bigImageLink [3].Substring (bigImageLink [3].LastIndexOf ("/") + 1, bigImageLink [3].LastIndexOf (".jpg") - bigImageLink [3].LastIndexOf ("/") - 1);
 				GoogleAnalytics.instance.LogScreen ("Preloader: " + numejoc);
 				Application.OpenURL (string.Empty + marketLink [3]); 			
 			}
 			// 5
-			if (GUI.Button (new Rect (Screen.width * 0.65f, Screen.height * 0.14f, Screen.height * 0.37f, Screen.height * 0.37f), m [4])) {
+			if (GUI.Button (new Rect (Screen.width * 0.65f, Screen.height * 0.14f, Screen.height * 0.37f, Screen.height * 0.37f), m [4]) && !string.IsNullOrEmpty (bigImageLink [4])) {
 				numejoc = bigImageLink [4].Substring (bigImageLink [4].LastIndexOf ("/") + 1, bigImageLink [4].LastIndexOf (".jpg") - bigImageLink [4].LastIndexOf ("/") - 1);
 				GoogleAnalytics.instance.LogScreen ("Preloader: " + numejoc);
 				Application.OpenURL (string.Empty + marketLink [4]); 	
 			}
 			//6
-			if (GUI.Button (new Rect (Screen.width * 0.65f, Screen.height * 0.45f, Screen.height * 0.37f, Screen.height * 0.37f), m [5])) {
+			if (GUI.Button (new Rect (Screen.width * 0.65f, Screen.height * 0.45f, Screen.height * 0.37f, Screen.height * 0.37f), m [5]) && !string.IsNullOrEmpty (bigImageLink [5])) {
 				numejoc = bigImageLink [5].Substring (bigImageLink [5].LastIndexOf ("/") + 1, bigImageLink [5].LastIndexOf (".jpg") - bigImageLink [5].LastIndexOf ("/") - 1);
 				GoogleAnalytics.instance.LogScreen ("Preloader: " + numejoc);
 				Application.OpenURL (string.Empty + marketLink [5]); 	
@@ -106,7 +107,8 @@ public class icon : MonoBehaviour
 			else if (Application.loadedLevelName == "map")
 				pozitiax = Screen.width * 0.85f;
 
-			timp += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				timp += Time.deltaTime;
 			if (timp > 7) {
 				timp = 0;
 				if (ran < 5)
@@ -116,7 +118,8 @@ public class icon : MonoBehaviour
 			
 				curIcon = m [ran];
 				curBigImage = bigImage [ran];
-				numejoc = bigImageLink [ran].Substring (bigImageLink [ran].LastIndexOf ("/") + 1, bigImageLink [ran].LastIndexOf (".jpg") - bigImageLink [ran].LastIndexOf ("/") - 1);
+				if (!string.IsNullOrEmpty (bigImageLink [ran]))
+					numejoc = bigImageLink [ran].Substring (bigImageLink [ran].LastIndexOf ("/") + 1, bigImageLink [ran].LastIndexOf (".jpg") - bigImageLink [ran].LastIndexOf ("/") - 1);
 			}
 			if (!string.IsNullOrEmpty (imageLink [ran])) {
 				GUI.backgroundColor = new Color (0, 0, 0, 0);
@@ -153,6 +156,8 @@ public class icon : MonoBehaviour
 		string myText = guiwww.text + "|";
 
 		for (int i = 0; i <= 5; i++) {
+			if (myText.Split ('|').Length < 4)
+				break;
 			imageLink [i] = myText.Substring (0, myText.IndexOf ("|"));
 			myText = myText.Substring (myText.IndexOf ("|") + 1);
 			bigImageLink [i] = myText.Substring (0, myText.IndexOf ("|"));

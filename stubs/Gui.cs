@@ -57,6 +57,15 @@ namespace UnityEngine
 		public int left, right, top, bottom;
 	}
 
+	/// <summary>The GUI event being handled: the engine's one OnGUI pass a frame is its repaint.</summary>
+	public sealed class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
+	public enum EventType { Repaint }
+
 	public enum TextAnchor { UpperLeft, UpperCenter, MiddleCenter }
 
 	public enum FontStyle { Normal, Bold }

@@ -95,17 +95,18 @@ namespace UnityEngine
 		public static string root = Environment.GetEnvironmentVariable("WWW_ROOT") ?? "stubs/www";
 		readonly Uri url;
 
-		public WWW(string url) => this.url = new Uri(url);
+		/// <summary>An empty or malformed url is an error: no text, and a texture with no name.</summary>
+		public WWW(string url) => Uri.TryCreate(url, UriKind.Absolute, out this.url);
 
 		public string text
 		{
 			get
 			{
-				var file = Path.Combine(root, url.Host, url.AbsolutePath.TrimStart('/'));
+				var file = url == null ? "" : Path.Combine(root, url.Host, url.AbsolutePath.TrimStart('/'));
 				return File.Exists(file) ? File.ReadAllText(file) : "";
 			}
 		}
 
-		public Texture2D texture => new Texture2D { name = Path.GetFileNameWithoutExtension(url.AbsolutePath) };
+		public Texture2D texture => new Texture2D { name = Path.GetFileNameWithoutExtension(url?.AbsolutePath ?? "") };
 	}
 }

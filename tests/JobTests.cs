@@ -173,7 +173,7 @@ public class JobTests : Game
 	{
 		Race("Kowste", "dk");
 		var bike = Find("Kowste").transform;
-		Wait(1.6f);
+		Wait(1.2f);
 		Assert.True(Drawn("GET READY"));
 		Wait(0.1f);
 		Assert.True(Drawn("SHIFT NOW"));
