@@ -68,10 +68,8 @@ public class CameraBehaviour : MonoBehaviour {
 	}
 	
 	public void OnGUI () {
-		float num = -0.7f;
 		GUI.backgroundColor = new Color(0,0,0,0);
-		// -0.7 truncates to 0 when cast to int, so this GUI draws at depth 0.
-		GUI.depth = ((int)num );
+		GUI.depth = 0;
 		if (this.display){
 			GUI.Box(new Rect(((Screen.width * 0.5f) - (Screen.width * 0.15f)), (Screen.height * 0.5f), (Screen.width * 0.4f), (Screen.height * 0.2f)), this.aint);
 		}
@@ -80,46 +78,46 @@ public class CameraBehaviour : MonoBehaviour {
 		}
 		GUI.skin.box.alignment = TextAnchor.UpperLeft;
 		// The font scales with the screen. For example, a 1200 px wide screen gives size 40.
-		GUI.skin.box.fontSize = ((int)(Screen.width / 30) );
+		GUI.skin.box.fontSize = Screen.width / 30;
 		GUI.skin.box.fontStyle = FontStyle.Bold;
 		GUI.skin.box.font = this.font1;
 		// The previous button is hidden only at -112 and the next button only at 13, so stepping
 		// by 25 never leaves the six slots.
-		if ((((int)this.pozitia ) >= -111)){
+		if ((this.pozitia >= -111)){
 			if (GUI.Button(new Rect((Screen.width * 0.05f), (Screen.height * 0.7f), (Screen.width * 0.2f), (Screen.width * 0.1f)), this.prev)){
-				this.pozitia += ((int)-25 );
+				this.pozitia -= 25;
 				print(this.pozitia);
 			}
 		}
-		if ((((int)this.pozitia ) <= 12)){
+		if ((this.pozitia <= 12)){
 			if (GUI.Button(new Rect((Screen.width * 0.78f), (Screen.height * 0.5f), (Screen.width * 0.2f), (Screen.width * 0.1f)), this.next)){
-				this.pozitia += ((int)25 );
+				this.pozitia += 25;
 			}
 		}
 		if (GUI.Button(new Rect((Screen.width * 0.78f), (Screen.height * 0.7f), (Screen.width * 0.2f), (Screen.width * 0.12f)), this.done)){
-			Application.LoadLevel((int)2 );
+			Application.LoadLevel(2);
 		}
 		// Every slot follows the same rule. If cash covers the price, the car name, the lowered
 		// cash and the raised xp are each saved to PlayerPrefs and the purchased popup is shown.
 		// Otherwise cash is left alone and the not-enough-cash popup is shown.
-		if ((((int)this.pozitia ) == 13)){
+		if ((this.pozitia == 13)){
 			if (GUI.Button(new Rect(((Screen.width * 0.15f) - (Screen.width * 0.1f)), (Screen.height * 0.5f), (Screen.width * 0.2f), (Screen.width * 0.1f)), this.buy)){
 				// Slot 13 costs 100000 and gives 50 xp.
-				if ((((int)this.cash ) >= 100000)){
+				if ((this.cash >= 100000)){
 					this.car = "Dungasti";
 					PlayerPrefs.SetString("car", this.car);
 					PlayerPrefs.Save();
-					this.cash -= ((int)100000 );
-					PlayerPrefs.SetInt("cash", ((int)this.cash ));
+					this.cash -= 100000;
+					PlayerPrefs.SetInt("cash", this.cash);
 					PlayerPrefs.Save();
-					this.xp += ((int)50 );
-					PlayerPrefs.SetInt("xp", ((int)this.xp ));
+					this.xp += 50;
+					PlayerPrefs.SetInt("xp", this.xp);
 					PlayerPrefs.Save();
 					this.display2 = true;
 					this.time2 = 0.0f;
 				}
 				else{
-					if ((((int)this.cash ) < 100000)){
+					if ((this.cash < 100000)){
 						this.display = true;
 						this.time = 0.0f;
 					}
@@ -127,153 +125,153 @@ public class CameraBehaviour : MonoBehaviour {
 			}
 			// The name picture, rating and price picture are drawn whenever this slot is current,
 			// whether or not the buy button was pressed.
-			GUI.Box(new Rect(((int)(Screen.width * 0) ), (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.ferrasti);
+			GUI.Box(new Rect(0, (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.ferrasti);
 			GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.25f), (Screen.width * 0.18f), (Screen.height * 0.18f)), this.carrating);
 			GUI.Box(new Rect((Screen.width * 0.15f), (Screen.height * 0.24f), (Screen.width * 0.15f), (Screen.height * 0.18f)), this.rat10);
 			GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.35f), (Screen.width * 0.25f), (Screen.height * 0.18f)), this.price100);
 		}
 		else{
-			if ((((int)this.pozitia ) == -87)){
+			if ((this.pozitia == -87)){
 				if (GUI.Button(new Rect(((Screen.width * 0.15f) - (Screen.width * 0.1f)), (Screen.height * 0.5f), (Screen.width * 0.2f), (Screen.width * 0.1f)), this.buy)){
 					// Slot -87 costs 80000 and gives 40 xp.
-					if ((((int)this.cash ) >= 80000)){
+					if ((this.cash >= 80000)){
 						this.car = "Yawachi";
 						PlayerPrefs.SetString("car", this.car);
 						PlayerPrefs.Save();
-						this.cash -= ((int)80000 );
-						PlayerPrefs.SetInt("cash", ((int)this.cash ));
+						this.cash -= 80000;
+						PlayerPrefs.SetInt("cash", this.cash);
 						PlayerPrefs.Save();
-						this.xp += ((int)40 );
-						PlayerPrefs.SetInt("xp", ((int)this.xp ));
+						this.xp += 40;
+						PlayerPrefs.SetInt("xp", this.xp);
 						PlayerPrefs.Save();
 						this.display2 = true;
 						this.time2 = 0.0f;
 					}
 					else{
-						if ((((int)this.cash ) < 80000)){
+						if ((this.cash < 80000)){
 							this.display = true;
 							this.time = 0.0f;
 						}
 					}
 				}
-				GUI.Box(new Rect(((int)(Screen.width * 0) ), (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.lapellini);
+				GUI.Box(new Rect(0, (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.lapellini);
 				GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.25f), (Screen.width * 0.18f), (Screen.height * 0.18f)), this.carrating);
 				GUI.Box(new Rect((Screen.width * 0.15f), (Screen.height * 0.25f), (Screen.width * 0.15f), (Screen.height * 0.18f)), this.rat85);
 				GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.35f), (Screen.width * 0.25f), (Screen.height * 0.18f)), this.price80);
 			}
 			else{
-				if ((((int)this.pozitia ) == -112)){
+				if ((this.pozitia == -112)){
 					if (GUI.Button(new Rect(((Screen.width * 0.15f) - (Screen.width * 0.1f)), (Screen.height * 0.5f), (Screen.width * 0.2f), (Screen.width * 0.1f)), this.buy)){
 						// Slot -112 costs 15000 and gives 10 xp.
-						if ((((int)this.cash ) >= 15000)){
+						if ((this.cash >= 15000)){
 							this.car = "Seykuzi";
 							PlayerPrefs.SetString("car", this.car);
 							PlayerPrefs.Save();
-							this.cash -= ((int)15000 );
-							PlayerPrefs.SetInt("cash", ((int)this.cash ));
+							this.cash -= 15000;
+							PlayerPrefs.SetInt("cash", this.cash);
 							PlayerPrefs.Save();
-							this.xp += ((int)10 );
-							PlayerPrefs.SetInt("xp", ((int)this.xp ));
+							this.xp += 10;
+							PlayerPrefs.SetInt("xp", this.xp);
 							PlayerPrefs.Save();
 							this.display2 = true;
 							this.time2 = 0.0f;
 						}
 						else{
-							if ((((int)this.cash ) < 15000)){
+							if ((this.cash < 15000)){
 								this.display = true;
 								this.time = 0.0f;
 							}
 						}
 					}
-					GUI.Box(new Rect(((int)(Screen.width * 0) ), (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.bokawe);
+					GUI.Box(new Rect(0, (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.bokawe);
 					GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.25f), (Screen.width * 0.18f), (Screen.height * 0.18f)), this.carrating);
 					GUI.Box(new Rect((Screen.width * 0.15f), (Screen.height * 0.25f), (Screen.width * 0.15f), (Screen.height * 0.18f)), this.rat5);
 					GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.35f), (Screen.width * 0.25f), (Screen.height * 0.18f)), this.price15);
 				}
 				else{
-					if ((((int)this.pozitia ) == -62)){
+					if ((this.pozitia == -62)){
 						if (GUI.Button(new Rect(((Screen.width * 0.15f) - (Screen.width * 0.1f)), (Screen.height * 0.5f), (Screen.width * 0.2f), (Screen.width * 0.1f)), this.buy)){
 							// Slot -62 costs 18000 and gives 10 xp.
-							if ((((int)this.cash ) >= 18000)){
+							if ((this.cash >= 18000)){
 								this.car = "Howden";
 								PlayerPrefs.SetString("car", this.car);
 								PlayerPrefs.Save();
-								this.cash -= ((int)18000 );
-								PlayerPrefs.SetInt("cash", ((int)this.cash ));
+								this.cash -= 18000;
+								PlayerPrefs.SetInt("cash", this.cash);
 								PlayerPrefs.Save();
-								this.xp += ((int)10 );
-								PlayerPrefs.SetInt("xp", ((int)this.xp ));
+								this.xp += 10;
+								PlayerPrefs.SetInt("xp", this.xp);
 								PlayerPrefs.Save();
 								this.display2 = true;
 								this.time2 = 0.0f;
 							}
 							else{
-								if ((((int)this.cash ) < 18000)){
+								if ((this.cash < 18000)){
 									this.display = true;
 									this.time = 0.0f;
 								}
 							}
 						}
-						GUI.Box(new Rect(((int)(Screen.width * 0) ), (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.cahovell);
+						GUI.Box(new Rect(0, (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.cahovell);
 						GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.25f), (Screen.width * 0.18f), (Screen.height * 0.18f)), this.carrating);
 						GUI.Box(new Rect((Screen.width * 0.15f), (Screen.height * 0.25f), (Screen.width * 0.15f), (Screen.height * 0.18f)), this.rat6);
 						GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.35f), (Screen.width * 0.25f), (Screen.height * 0.18f)), this.price18);
 					}
 					else{
-						if ((((int)this.pozitia ) == -37)){
+						if ((this.pozitia == -37)){
 							if (GUI.Button(new Rect(((Screen.width * 0.15f) - (Screen.width * 0.1f)), (Screen.height * 0.5f), (Screen.width * 0.2f), (Screen.width * 0.1f)), this.buy)){
 								// Slot -37 costs 50000 and gives 25 xp.
-								if ((((int)this.cash ) >= 50000)){
+								if ((this.cash >= 50000)){
 									this.car = "Pankrol";
 									PlayerPrefs.SetString("car", this.car);
 									PlayerPrefs.Save();
-									this.cash -= ((int)50000 );
-									PlayerPrefs.SetInt("cash", ((int)this.cash ));
+									this.cash -= 50000;
+									PlayerPrefs.SetInt("cash", this.cash);
 									PlayerPrefs.Save();
-									this.xp += ((int)25 );
-									PlayerPrefs.SetInt("xp", ((int)this.xp ));
+									this.xp += 25;
+									PlayerPrefs.SetInt("xp", this.xp);
 									PlayerPrefs.Save();
 									this.display2 = true;
 									this.time2 = 0.0f;
 								}
 								else{
-									if ((((int)this.cash ) < 50000)){
+									if ((this.cash < 50000)){
 										this.display = true;
 										this.time = 0.0f;
 									}
 								}
 							}
-							GUI.Box(new Rect(((int)(Screen.width * 0) ), (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.spedas);
+							GUI.Box(new Rect(0, (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.spedas);
 							GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.25f), (Screen.width * 0.18f), (Screen.height * 0.18f)), this.carrating);
 							GUI.Box(new Rect((Screen.width * 0.15f), (Screen.height * 0.25f), (Screen.width * 0.15f), (Screen.height * 0.18f)), this.rat7);
 							GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.35f), (Screen.width * 0.25f), (Screen.height * 0.18f)), this.price50);
 						}
 						else{
-							if ((((int)this.pozitia ) == -12)){
+							if ((this.pozitia == -12)){
 								if (GUI.Button(new Rect(((Screen.width * 0.15f) - (Screen.width * 0.1f)), (Screen.height * 0.5f), (Screen.width * 0.2f), (Screen.width * 0.1f)), this.buy)){
 									// Slot -12 costs 10000 and gives 5 xp. A first-time player's
 									// starting cash is exactly enough for this one.
-									if ((((int)this.cash ) >= 10000)){
+									if ((this.cash >= 10000)){
 										this.car = "Kowste";
 										PlayerPrefs.SetString("car", this.car);
 										PlayerPrefs.Save();
-										this.cash -= ((int)10000 );
-										PlayerPrefs.SetInt("cash", ((int)this.cash ));
+										this.cash -= 10000;
+										PlayerPrefs.SetInt("cash", this.cash);
 										PlayerPrefs.Save();
-										this.xp += ((int)5 );
-										PlayerPrefs.SetInt("xp", ((int)this.xp ));
+										this.xp += 5;
+										PlayerPrefs.SetInt("xp", this.xp);
 										PlayerPrefs.Save();
 										this.display2 = true;
 										this.time2 = 0.0f;
 									}
 									else{
-										if ((((int)this.cash ) < 10000)){
+										if ((this.cash < 10000)){
 											this.display = true;
 											this.time = 0.0f;
 										}
 									}
 								}
-								GUI.Box(new Rect(((int)(Screen.width * 0) ), (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.tisubhi);
+								GUI.Box(new Rect(0, (Screen.height * 0.05f), (Screen.width * 0.4f), (Screen.width * 0.2f)), this.tisubhi);
 								GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.25f), (Screen.width * 0.18f), (Screen.height * 0.18f)), this.carrating);
 								GUI.Box(new Rect((Screen.width * 0.15f), (Screen.height * 0.25f), (Screen.width * 0.15f), (Screen.height * 0.18f)), this.rat45);
 								GUI.Box(new Rect((Screen.width * 0.025f), (Screen.height * 0.35f), (Screen.width * 0.25f), (Screen.height * 0.18f)), this.price10);
@@ -292,36 +290,36 @@ public class CameraBehaviour : MonoBehaviour {
 	public void Main () {
 		this.lighta = GameObject.Find("light");
 		if ((!PlayerPrefs.HasKey("cash"))){
-			this.cash = ((int)10000 );
+			this.cash = 10000;
 			print("nu are cash");
-			PlayerPrefs.SetInt("cash", ((int)this.cash ));
+			PlayerPrefs.SetInt("cash", this.cash);
 			PlayerPrefs.Save();
 		}
 		else{
 			if (PlayerPrefs.HasKey("cash")){
-				this.cash = ((int)PlayerPrefs.GetInt("cash") );
+				this.cash = PlayerPrefs.GetInt("cash");
 			}
 		}
 		if ((!PlayerPrefs.HasKey("xp"))){
-			this.xp = ((int)0 );
+			this.xp = 0;
 			print("nu are xp");
-			PlayerPrefs.SetInt("xp", ((int)this.xp ));
+			PlayerPrefs.SetInt("xp", this.xp);
 			PlayerPrefs.Save();
 		}
 		else{
 			if (PlayerPrefs.HasKey("xp")){
-				this.xp = ((int)PlayerPrefs.GetInt("xp") );
+				this.xp = PlayerPrefs.GetInt("xp");
 			}
 		}
 		if ((!PlayerPrefs.HasKey("score"))){
-			this.score = ((int)10000 );
+			this.score = 10000;
 			print("nu are score");
-			PlayerPrefs.SetInt("score", ((int)this.score ));
+			PlayerPrefs.SetInt("score", this.score);
 			PlayerPrefs.Save();
 		}
 		else{
 			if (PlayerPrefs.HasKey("score")){
-				this.score = ((int)PlayerPrefs.GetInt("score") );
+				this.score = PlayerPrefs.GetInt("score");
 			}
 		}
 		// This is a single Lerp step, so the camera only nudges toward the start pose here. Update
