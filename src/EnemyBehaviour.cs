@@ -28,11 +28,11 @@ public class EnemyBehaviour : MonoBehaviour {
 		// While in gear 1 or 2 the car stays raised. Reaching gear 3 lowers it for good, because
 		// gearcheck is then switched off.
 		if (this.gearcheck){
-			if ((((int)gear ) == 2)){
+			if ((gear == 2)){
 				this.invarte = true;
 			}
 			else{
-				if ((((int)gear ) > 2)){
+				if ((gear > 2)){
 					this.invarte = false;
 					this.gearcheck = false;
 				}
@@ -42,16 +42,14 @@ public class EnemyBehaviour : MonoBehaviour {
 			if ((!this.nospin)){
 				this.enemycar.transform.Rotate((Vector3.right * 0.5f));
 			}
-			float y = Mathf.Lerp(this.enemycar.transform.position.y, 0.63f, (3.5f * Time.deltaTime));
-			Vector3 vector = this.enemycar.transform.position;
-			vector.y = y;
-			this.enemycar.transform.position = vector;
+			Vector3 position = this.enemycar.transform.position;
+			position.y = Mathf.Lerp(this.enemycar.transform.position.y, 0.63f, (3.5f * Time.deltaTime));
+			this.enemycar.transform.position = position;
 		}
 		else{
-			float a = Mathf.Lerp(this.enemycar.transform.position.y, 0.0f, (2.0f * Time.deltaTime));
-			Vector3 vector2 = this.enemycar.transform.position;
-			vector2.y = a;
-			this.enemycar.transform.position = vector2;
+			Vector3 position = this.enemycar.transform.position;
+			position.y = Mathf.Lerp(this.enemycar.transform.position.y, 0.0f, (2.0f * Time.deltaTime));
+			this.enemycar.transform.position = position;
 			if ((Mathf.Abs(this.enemycar.transform.localEulerAngles.x - 270) > 2)){
 				this.enemycar.transform.Rotate((Vector3.left * 2.0f));
 			}
@@ -68,19 +66,18 @@ public class EnemyBehaviour : MonoBehaviour {
 		// Speed is capped at gear*8. Below the cap it grows each frame by (0.3/gear)*(0.3+gear/10).
 		// For example, gear 2 adds 0.075 per frame.
 		if ((EnemyBehaviour.sped > (gear * 8))){
-			EnemyBehaviour.sped = ((int)(gear * 8) );
+			EnemyBehaviour.sped = gear * 8;
 		}
 		else{
 			if ((EnemyBehaviour.sped < (gear * 8))){
 				EnemyBehaviour.sped += ((0.3f / gear) * (0.3f + (gear / 10f)));
 			}
 		}
-		float num = EnemyBehaviour.sped;
-		num *= (Time.deltaTime * Time.timeScale);
-		float num2 = (this.enemycar.gameObject.transform.position.z + num);
-		Vector3 vector3 = this.enemycar.gameObject.transform.position;
-		vector3.z = num2;
-		this.enemycar.gameObject.transform.position = vector3;
+		float currentSpeed = EnemyBehaviour.sped;
+		currentSpeed *= (Time.deltaTime * Time.timeScale);
+		Vector3 moved = this.enemycar.gameObject.transform.position;
+		moved.z = this.enemycar.gameObject.transform.position.z + currentSpeed;
+		this.enemycar.gameObject.transform.position = moved;
 		// Shifts up when -135 + (speed+0.1)/(gear+0.1)*30 reaches coef. For example, in gear 1 at
 		// speed 8 this gives about 85.9. The gear never goes above 6.
 		if (((-135 + (((EnemyBehaviour.sped + 0.1f) / (gear + 0.1f)) * 30)) >= this.coef)){
@@ -90,47 +87,47 @@ public class EnemyBehaviour : MonoBehaviour {
 		}
 		// In gear 2 the front wheel turns at 20 per unit of movement instead of 160.
 		if ((gear == 2)){
-			this.roataFata.gameObject.transform.Rotate(0, (-num * 20), 0);
+			this.roataFata.gameObject.transform.Rotate(0, (-currentSpeed * 20), 0);
 		}
 		else{
-			this.roataFata.gameObject.transform.Rotate(0, (-num * 160), 0);
+			this.roataFata.gameObject.transform.Rotate(0, (-currentSpeed * 160), 0);
 		}
-		this.roataSpate.gameObject.transform.Rotate(0, (-num * 160), 0);
+		this.roataSpate.gameObject.transform.Rotate(0, (-currentSpeed * 160), 0);
 	}
 	
 	public void Main () {
-		this.xp = ((int)PlayerPrefs.GetInt("xp") );
-		this.arata = ((string)GameObject.Find("Activity").GetComponent<activity>().arata );
-		this.enemy[0] = ((object)GameObject.Find("TisubhiE") );
-		this.enemy[1] = ((object)GameObject.Find("BokaweE") );
-		this.enemy[2] = ((object)GameObject.Find("CahovellE") );
-		this.enemy[3] = ((object)GameObject.Find("SpedasE") );
-		this.enemy[4] = ((object)GameObject.Find("LapelliniE") );
-		this.enemy[5] = ((object)GameObject.Find("FerrastiE") );
-		this.carac = ((string)PlayerPrefs.GetString("car") );
+		this.xp = PlayerPrefs.GetInt("xp");
+		this.arata = GameObject.Find("Activity").GetComponent<activity>().arata;
+		this.enemy[0] = GameObject.Find("TisubhiE");
+		this.enemy[1] = GameObject.Find("BokaweE");
+		this.enemy[2] = GameObject.Find("CahovellE");
+		this.enemy[3] = GameObject.Find("SpedasE");
+		this.enemy[4] = GameObject.Find("LapelliniE");
+		this.enemy[5] = GameObject.Find("FerrastiE");
+		this.carac = PlayerPrefs.GetString("car");
 		// Sets a handicap subtracted from coef, from 2 to 12. Any other car leaves it at 0.
 		if ((this.carac == "Dungasti")){
-			this.points = ((int)2 );
+			this.points = 2;
 		}
 		else{
 			if ((this.carac == "Yawachi")){
-				this.points = ((int)4 );
+				this.points = 4;
 			}
 			else{
 				if ((this.carac == "Pankrol")){
-					this.points = ((int)6 );
+					this.points = 6;
 				}
 				else{
 					if ((this.carac == "Howden")){
-						this.points = ((int)8 );
+						this.points = 8;
 					}
 					else{
 						if ((this.carac == "Seykuzi")){
-							this.points = ((int)10 );
+							this.points = 10;
 						}
 						else{
 							if ((this.carac == "Kowste")){
-								this.points = ((int)12 );
+								this.points = 12;
 							}
 						}
 					}
@@ -140,42 +137,42 @@ public class EnemyBehaviour : MonoBehaviour {
 		if ((this.arata == "ks")){
 			// The integer Random.Range excludes its maximum, so "ks" gives 57 to 66 before the
 			// handicap. If arata matches none of these modes, coef stays 0.
-			this.coef = ((int)(UnityEngine.Random.Range(57, 67) - this.points) );
+			this.coef = UnityEngine.Random.Range(57, 67) - this.points;
 		}
 		else{
 			if ((this.arata == "dk")){
-				this.coef = ((int)(UnityEngine.Random.Range(67, 72) - this.points) );
+				this.coef = UnityEngine.Random.Range(67, 72) - this.points;
 			}
 			else{
 				if ((this.arata == "dm")){
-					this.coef = ((int)(UnityEngine.Random.Range(72, 86) - this.points) );
+					this.coef = UnityEngine.Random.Range(72, 86) - this.points;
 				}
 			}
 		}
 		// More xp unlocks more rivals. Up to 10 xp allows indices 0 to 2, up to 50 allows 0 to 3,
 		// up to 100 allows 0 to 4, and anything above that allows 0 to 5.
 		if ((this.xp <= 10)){
-			this.aleat = ((int)UnityEngine.Random.Range(0, 3) );
+			this.aleat = UnityEngine.Random.Range(0, 3);
 		}
 		else{
 			if (((this.xp > 10) && (this.xp <= 50))){
-				this.aleat = ((int)UnityEngine.Random.Range(0, 4) );
+				this.aleat = UnityEngine.Random.Range(0, 4);
 			}
 			else{
 				if (((this.xp > 50) && (this.xp <= 100))){
-					this.aleat = ((int)UnityEngine.Random.Range(0, 5) );
+					this.aleat = UnityEngine.Random.Range(0, 5);
 				}
 				else{
 					if (((this.xp > 100) && (this.xp <= 150))){
-						this.aleat = ((int)UnityEngine.Random.Range(0, 6) );
+						this.aleat = UnityEngine.Random.Range(0, 6);
 					}
 					else{
 						if (((this.xp > 150) && (this.xp <= 200))){
-							this.aleat = ((int)UnityEngine.Random.Range(0, 6) );
+							this.aleat = UnityEngine.Random.Range(0, 6);
 						}
 						else{
 							if ((this.xp > 200)){
-								this.aleat = ((int)UnityEngine.Random.Range(0, 6) );
+								this.aleat = UnityEngine.Random.Range(0, 6);
 							}
 						}
 					}
@@ -184,12 +181,11 @@ public class EnemyBehaviour : MonoBehaviour {
 		}
 		this.enemycar = ((GameObject)this.enemy[this.aleat] );
 		this.enemycar.tag = "bruno";
-		int num = ((int)0 );
-		Vector3 vector = this.enemycar.gameObject.transform.position;
-		vector.y = num;
-		this.enemycar.gameObject.transform.position = vector;
+		Vector3 position = this.enemycar.gameObject.transform.position;
+		position.y = 0;
+		this.enemycar.gameObject.transform.position = position;
 		// The wheels are found by name as "wheelf"/"wheelb" followed by the chosen car's name.
-		this.roataFata = ((GameObject)GameObject.Find((("wheelf" + this.enemycar.name) as string)) );
-		this.roataSpate = ((GameObject)GameObject.Find((("wheelb" + this.enemycar.name) as string)) );
+		this.roataFata = GameObject.Find("wheelf" + this.enemycar.name);
+		this.roataSpate = GameObject.Find("wheelb" + this.enemycar.name);
 	}
 }
