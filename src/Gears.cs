@@ -24,10 +24,10 @@ public class Gears : MonoBehaviour {
 	}
 	
 	public void OnGUI () {
-		GUI.depth = ((int)0 );
+		GUI.depth = 0;
 		GUI.backgroundColor = new Color(0,0,0,0);
 		GUI.skin.box.font = this.fontul;
-		GUI.Box(new Rect((Screen.width * 0.48f), (Screen.height * 0.84f), (Screen.width * 0.05f), (Screen.width * 0.05f)), (("" + this.gear) as string));
+		GUI.Box(new Rect((Screen.width * 0.48f), (Screen.height * 0.84f), (Screen.width * 0.05f), (Screen.width * 0.05f)), "" + this.gear);
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		if (GUI.Button(new Rect((Screen.width * 0.17f), (Screen.height * 0.45f), (Screen.width * 0.2f), (Screen.width * 0.5f)), this.shiftDown)){
 			// Gear is kept between 1 and 6. Down is allowed only from 2 or higher, and up only
@@ -46,6 +46,6 @@ public class Gears : MonoBehaviour {
 	}
 	
 	public void Main () {
-		this.gear = ((int)1 );
+		this.gear = 1;
 	}
 }

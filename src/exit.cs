@@ -143,7 +143,7 @@ public class exit : MonoBehaviour
 			}
 			if (GUI.Button(new Rect(Screen.width * 0.5f - Screen.width * 0.27f, Screen.height * 0.155f, Screen.width * 0.54f, Screen.height * 0.7f), imagine))
 			{
-				GoogleAnalytics.instance.LogScreen(string.Empty + "Banner: " + numejoc);
+				GoogleAnalytics.instance.LogScreen("Banner: " + numejoc);
 				Application.OpenURL(string.Empty + adLink);
 			}
 		}
