@@ -90,7 +90,7 @@ public class activity : MonoBehaviour
 		base.gameObject.transform.position = UnityEngine.Camera.main.transform.position;
 		// gonext only grows while the loading overlay is drawn. After the picker's race press it
 		// reaches 9.5, loads scene 3, and resets so the load happens once.
-		if ((double)this.gonext >= 9.5)
+		if (this.gonext >= 9.5)
 		{
 			Application.LoadLevel(3);
 			this.gonext = 0f;
@@ -167,7 +167,7 @@ public class activity : MonoBehaviour
 		{
 			this.time += Time.deltaTime;
 		}
-		if ((double)this.time > 2.0)
+		if (this.time > 2.0)
 		{
 			this.nocardis = false;
 			this.time = 0f;
@@ -194,8 +194,6 @@ public class activity : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = -0.6f;
-		float num2 = -0.9f;
 		GUI.backgroundColor = new Color(0f, 0f, 0f, 0f);
 		GUI.skin.box.fontSize = (int)((float)Screen.width * 0.028f);
 		GUI.skin.box.fontStyle = FontStyle.Normal;
@@ -205,15 +203,15 @@ public class activity : MonoBehaviour
 		// The HUD bar is drawn on every scene except 0 and 5.
 		if (Application.loadedLevel != 5 && Application.loadedLevel != 0)
 		{
-			GUI.Box(new Rect((float)Screen.width * 0.03f, -(float)Screen.height * 0.01f, (float)Screen.width * 0.33f, (float)Screen.height * 0.1f), (string)("cash: " + this.cashac));
-			GUI.Box(new Rect((float)Screen.width * 0.31f, -(float)Screen.height * 0.01f, (float)Screen.width * 0.33f, (float)Screen.height * 0.1f), (string)("xp: " + this.xpac));
-			GUI.Box(new Rect((float)Screen.width * 0.5f, -(float)Screen.height * 0.01f, (float)Screen.width * 0.33f, (float)Screen.height * 0.1f), (string)("bike: " + this.carac));
-			GUI.Box(new Rect((float)Screen.width * 0.75f, -(float)Screen.height * 0.01f, (float)Screen.width * 0.33f, (float)Screen.height * 0.1f), (string)("score: " + this.score));
+			GUI.Box(new Rect((float)Screen.width * 0.03f, -(float)Screen.height * 0.01f, (float)Screen.width * 0.33f, (float)Screen.height * 0.1f), "cash: " + this.cashac);
+			GUI.Box(new Rect((float)Screen.width * 0.31f, -(float)Screen.height * 0.01f, (float)Screen.width * 0.33f, (float)Screen.height * 0.1f), "xp: " + this.xpac);
+			GUI.Box(new Rect((float)Screen.width * 0.5f, -(float)Screen.height * 0.01f, (float)Screen.width * 0.33f, (float)Screen.height * 0.1f), "bike: " + this.carac);
+			GUI.Box(new Rect((float)Screen.width * 0.75f, -(float)Screen.height * 0.01f, (float)Screen.width * 0.33f, (float)Screen.height * 0.1f), "score: " + this.score);
 		}
 		GUI.skin.box.fontSize = Screen.width / 18;
 		if (Application.loadedLevel == 2)
 		{
-			GUI.depth = (int)num;
+			GUI.depth = 0;
 			GUI.color = Color.white;
 			GUI.Box(new Rect((float)Screen.width * 0.34f, (float)Screen.height * 0.08f, (float)Screen.width * 0.4f, (float)Screen.height * 0.2f), this.choose);
 			GUI.Box(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.3f, (float)Screen.width * 0.15f, (float)Screen.height * 0.1f), this.loceas);
@@ -238,7 +236,7 @@ public class activity : MonoBehaviour
 				Application.LoadLevel(1);
 			}
 			GUI.skin.box.alignment = TextAnchor.UpperLeft;
-			GUI.Box(new Rect((float)(-(float)Screen.width) * 0.01f, (float)Screen.height * 0.75f, (float)Screen.width * 0.5f, (float)Screen.height * 0.5f), this.textbk);
+			GUI.Box(new Rect(-(float)Screen.width * 0.01f, (float)Screen.height * 0.75f, (float)Screen.width * 0.5f, (float)Screen.height * 0.5f), this.textbk);
 		}
 		GUI.skin.box.fontSize = Screen.width / 35;
 		GUI.skin.box.alignment = TextAnchor.UpperLeft;
@@ -426,9 +424,8 @@ public class activity : MonoBehaviour
 		}
 		if (this.nocardis)
 		{
-			// Draws the no-bike message above the loading overlay, then restores the default
-			// depth.
-			GUI.depth = (int)num2;
+			// Draws the no-bike message, then restores the default depth.
+			GUI.depth = 0;
 			GUI.Box(new Rect((float)Screen.width * 0.5f - (float)Screen.width * 0.15f, (float)Screen.height * 0.5f, (float)Screen.width * 0.4f, (float)Screen.height * 0.2f), this.nocar);
 			GUI.depth = 0;
 		}
