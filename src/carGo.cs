@@ -55,25 +55,22 @@ public class carGo : MonoBehaviour
 			}
 		}
 		float currentSpeed;
-		float num;
-		Vector3 vector;
+		Vector3 position;
 		if (invarte)
 		{
 			if (!nospin)
 			{
 				masina.transform.Rotate(Vector3.right);
 			}
-			num = Mathf.Lerp(masina.transform.position.y, 0.63f, 3.5f * Time.deltaTime);
-			vector = masina.transform.position;
-			vector.y = num;
-			masina.transform.position = vector;
+			position = masina.transform.position;
+			position.y = Mathf.Lerp(masina.transform.position.y, 0.63f, 3.5f * Time.deltaTime);
+			masina.transform.position = position;
 		}
 		else
 		{
-			num = Mathf.Lerp(masina.transform.position.y, 0, 2 * Time.deltaTime);
-			vector = masina.transform.position;
-			vector.y = num;
-			masina.transform.position = vector;
+			position = masina.transform.position;
+			position.y = Mathf.Lerp(masina.transform.position.y, 0, 2 * Time.deltaTime);
+			masina.transform.position = position;
 			if (Mathf.Abs(masina.transform.localEulerAngles.x - 270) > 2)
 			{
 				masina.transform.Rotate(Vector3.left * 2);
@@ -94,9 +91,9 @@ public class carGo : MonoBehaviour
 		}
 		dusman = GameObject.FindGameObjectWithTag("bruno");
 		cam.transform.LookAt(new Vector3(masina.transform.position.x - 2.5f, masina.transform.position.y - 0.5f, masina.transform.position.z - 2.5f));
-		vector = cam.transform.position;
-		vector.y = 5;
-		cam.transform.position = vector;
+		position = cam.transform.position;
+		position.y = 5;
+		cam.transform.position = position;
 		dif = dusman.gameObject.transform.position.z - masina.gameObject.transform.position.z;
 		if (dif < -5)
 		{
@@ -106,12 +103,12 @@ public class carGo : MonoBehaviour
 		{
 			dif = 10;
 		}
-		vector = cam.transform.position;
-		vector.z = masina.transform.position.z + camPos;
-		cam.transform.position = vector;
-		vector = cam.transform.position;
-		vector.x = masina.transform.position.x + 35 - Mathf.Abs(camPos);
-		cam.transform.position = vector;
+		position = cam.transform.position;
+		position.z = masina.transform.position.z + camPos;
+		cam.transform.position = position;
+		position = cam.transform.position;
+		position.x = masina.transform.position.x + 35 - Mathf.Abs(camPos);
+		cam.transform.position = position;
 		gear = GameObject.Find("Gars").GetComponent<Gears>().gear;
 		if (Input.GetKeyDown("space"))
 		{
@@ -138,9 +135,9 @@ public class carGo : MonoBehaviour
 		}
 		currentSpeed = sped;
 		currentSpeed *= Time.deltaTime * Time.timeScale;
-		vector = masina.gameObject.transform.position;
-		vector.z = masina.gameObject.transform.position.z + currentSpeed;
-		masina.gameObject.transform.position = vector;
+		position = masina.gameObject.transform.position;
+		position.z = masina.gameObject.transform.position.z + currentSpeed;
+		masina.gameObject.transform.position = position;
 		if (gear == 2)
 		{
 			roataFata.gameObject.transform.Rotate(0, -currentSpeed * 20, 0);
@@ -172,8 +169,8 @@ public class carGo : MonoBehaviour
 		}
 		GUI.skin.box.alignment = TextAnchor.MiddleCenter;
 		GUI.skin.box.fontSize = (int)(Screen.width * 0.02f);
-		int num = Mathf.CeilToInt(sped) + Mathf.CeilToInt(sped) * 4;
-		GUI.Box(new Rect(Screen.width * 0.455f, Screen.height * 0.671f, Screen.width * 0.1f, Screen.width * 0.05f), string.Empty + num);
+		int speedReadout = Mathf.CeilToInt(sped) + Mathf.CeilToInt(sped) * 4;
+		GUI.Box(new Rect(Screen.width * 0.455f, Screen.height * 0.671f, Screen.width * 0.1f, Screen.width * 0.05f), string.Empty + speedReadout);
 		pivotPoint = new Vector2(Screen.width * 0.507f + 3, Screen.height * 0.66f + Screen.height * 0.135f);
 		GUIUtility.RotateAroundPivot(rotAngle, pivotPoint);
 		GUI.DrawTexture(new Rect(Screen.width * 0.507f, Screen.height * 0.66f, Screen.height * 0.018f, Screen.height * 0.18f), icon);
