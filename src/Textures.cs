@@ -66,7 +66,7 @@ public class Textures : MonoBehaviour
 			// The reset button appears only when at least one of these four keys exists. The
 			// "score" key alone does not make it appear.
 			if(PlayerPrefs.HasKey("car") || PlayerPrefs.HasKey("cash") || PlayerPrefs.HasKey("movie") || PlayerPrefs.HasKey("xp"))
-			    if (GUI.Button(new Rect((float)(Screen.width * 0), (float)Screen.height * 0.7f, (float)Screen.width * 0.3f, (float)Screen.height * 0.2f), this.reset))
+			    if (GUI.Button(new Rect(0, (float)Screen.height * 0.7f, (float)Screen.width * 0.3f, (float)Screen.height * 0.2f), this.reset))
 			    {
 					// Deletes every saved progress key, "score" included. Scene 1 then recreates
 					// the defaults on its next Update.
